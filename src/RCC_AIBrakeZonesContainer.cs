@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+[AddComponentMenu("BoneCracker Games/Realistic Car Controller/AI/Brake Zones Container")]
+public class RCC_AIBrakeZonesContainer : MonoBehaviour {
+
+    public List<Transform> brakeZones = new List<Transform>();
+
+    void OnDrawGizmos() {
+
+        for (int i = 0; i < brakeZones.Count; i++) {
+
+            // The zone's matrix lets the cube follow its position, rotation and scale.
+            Gizmos.matrix = brakeZones[i].transform.localToWorldMatrix;
+            Gizmos.color = new Color(1f, 0f, 0f, 0.25f);
+            // Every listed zone needs a BoxCollider, or this call throws.
+            Vector3 zoneSize = brakeZones[i].GetComponent<BoxCollider>().size;
+            Gizmos.DrawCube(Vector3.zero, zoneSize);
+
+        }
+
+    }
+
+}
