@@ -1,6 +1,7 @@
 // A plain stand-in for the engine's built-in components: they hold what the scripts set and read, and there is no
 // physics, animation or UI behind them.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -20,10 +21,10 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        /// <summary>The stand-in's own: the last state that Play asked for.</summary>
-        public string lastState;
+        /// <summary>The stand-in's own: every state that Play asked for, the last one last.</summary>
+        public readonly List<string> played = new List<string>();
 
-        public void Play(string stateName) => lastState = stateName;
+        public void Play(string stateName) => played.Add(stateName);
     }
 
     public class Animation : Behaviour
