@@ -161,17 +161,18 @@ static class Program
         Show($"fade of stop 4 {On(s.fadeCameras[3])}");
 
         Transform wheel = s.car.transform.GetChild(0);
+        Collider car = s.car.GetComponent<Collider>();
         Vector3 from = s.car.transform.position;
         float angle = wheel.eulerAngles.x;
         Engine.Run(1f);
         Show($"traffic car drove from {from} to {s.car.transform.position}, wheel turned {wheel.eulerAngles.x - angle:F0} degrees");
         for (int f = 0; f < 50; f++)
         {
-            s.zone.SendMessage("OnTriggerStay", s.car.GetComponent<Collider>());
+            s.zone.SendMessage("OnTriggerStay", car);
             Engine.Frame();
         }
         Show($"traffic car in the zone: held at {s.car.transform.position}, wheels {(wheel.GetComponent<WheelRotation>().enabled ? "on" : "off")}");
-        s.zone.SendMessage("OnTriggerExit", s.car.GetComponent<Collider>());
+        s.zone.SendMessage("OnTriggerExit", car);
         angle = wheel.eulerAngles.x;
         Engine.Run(1f);
         Show($"traffic car left the zone: at {s.car.transform.position}, wheel turned {wheel.eulerAngles.x - angle:F0} degrees");
