@@ -88,11 +88,11 @@ public class pickupPoints2 : MonoBehaviour
 
             // Affects every station1 object in the scene. Each needs Animation and Passengers
             // components.
-            GameObject[] guards = GameObject.FindGameObjectsWithTag("station1");
-            foreach (GameObject guard in guards)
+            GameObject[] passengers = GameObject.FindGameObjectsWithTag("station1");
+            foreach (GameObject passenger in passengers)
             {
-                guard.GetComponent<Animation>().enabled = true;
-                guard.GetComponent<Passengers>().enabled = true;
+                passenger.GetComponent<Animation>().enabled = true;
+                passenger.GetComponent<Passengers>().enabled = true;
             }
             print("stand");
 
